@@ -25,7 +25,7 @@ namespace InstallCert
             {
                 var message = ex.Message;
                 var title = "Certificate Install Failed";
-                var buttons = MessageBoxButtons.YesNo;
+                var buttons = MessageBoxButtons.OK;
                 MessageBox.Show(message
                     , title
                     , buttons);
