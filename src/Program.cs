@@ -23,12 +23,10 @@ namespace InstallCert
             }
             catch (System.Security.Cryptography.CryptographicException ex)
             {
-                var message = ex.Message;
                 var title = "Certificate Install Failed";
-                var buttons = MessageBoxButtons.OK;
-                MessageBox.Show(message
+                MessageBox.Show(ex.Message
                     , title
-                    , buttons);
+                    , MessageBoxButtons.OK);
             }
         }
 
